@@ -1,0 +1,12 @@
+namespace DeviceConnections
+{
+    public enum DevicesType
+    {
+        KMTRONIC
+    }
+
+    public enum TimeTrackDevicesType
+    {
+        KMTRONIC
+    }
+}
