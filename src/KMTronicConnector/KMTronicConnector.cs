@@ -18,8 +18,7 @@ namespace KMTronicConnector
         private WebRequest myWebRequest;
         private WebRequest myWebRequest1;
         private Timer lockTimer;
-        private DateTime dateLock;
-        private int doorToLock = -1;
+        private System.Collections.Generic.Dictionary<int, DateTime> dateLock = new System.Collections.Generic.Dictionary<int, DateTime>();
 
         public KMTronicConnector(string idDevice, string name, string location, string ip, int port, bool enable, string communicationLogin, string communicationPassword, bool timeDevice, bool accessDevice, bool deleteMovimentsAfterImport, bool isIntegrated, bool needCardConversion, bool needSentTwoCards, int numberToAddTwoCards, bool useGroups, int addHoursInDaylightSavings, int deviceTimeZone, int valueAddInSummerTime, bool timeAndAccessMovementDefinedInDevice, bool exclusiveTaskDevice, int secondsToIgnoreMovementsFromIntegrationDevice, bool realTimeMovs)
             : base(idDevice, name, location, ip, port, enable, communicationLogin, communicationPassword, false, false, timeDevice, accessDevice, deleteMovimentsAfterImport, isIntegrated, needCardConversion, needSentTwoCards, numberToAddTwoCards, useGroups, addHoursInDaylightSavings, deviceTimeZone, valueAddInSummerTime, timeAndAccessMovementDefinedInDevice, exclusiveTaskDevice, secondsToIgnoreMovementsFromIntegrationDevice, realTimeMovs)
@@ -125,12 +124,11 @@ namespace KMTronicConnector
         {
             try
             {
-                bool post = doPost(doorNumber);
+                bool post = dateLock.ContainsKey(doorNumber) || doPost(doorNumber);
 
                 if (post)
                 {
-                    doorToLock = doorNumber;
-                    dateLock = DateTime.Now.AddSeconds(delay);
+                    dateLock[doorNumber] = DateTime.Now.AddSeconds(delay);
                     lockTimer.Enabled = true;
                 }
 
@@ -923,15 +921,15 @@ namespace KMTronicConnector
 
         void lockDoor(object sender, EventArgs e)
         {
-            if(doorToLock != -1)
+            if(dateLock.Count != 0)
             {
-                if (DateTime.Now > dateLock)
+                foreach (int doorToLock in new System.Collections.Generic.List<int>(dateLock.Keys))
                 {
-                    doPost(doorToLock);
-                    dateLock = DateTime.Now.AddYears(10);
-                    doorToLock = -1;
-                    lockTimer.Enabled = false;
-                    lockTimer.Stop();
+                    if (DateTime.Now > dateLock[doorToLock])
+                    {
+                        doPost(doorToLock);
+                        dateLock.Remove(doorToLock);
+                    }
                 }
             }
             else

@@ -85,9 +85,14 @@ namespace KMTronicConnector.Tests
             Stopwatch watch = Stopwatch.StartNew();
 
             Assert.True(connector.UnlockDoor("7", 1, 2, false));
-            Assert.True(_board.Relays[1]);
+            Assert.True(connector.UnlockDoor("7", 2, 4, false));
+            Assert.True(connector.UnlockDoor("7", 1, 2, false));
+            Assert.True(_board.Relays[1] && _board.Relays[3]);
             WaitFor(() => !_board.Relays[1]);
             Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(0.9));
+            Assert.True(_board.Relays[3]);
+            WaitFor(() => !_board.Relays[3]);
+            Assert.True(watch.Elapsed >= TimeSpan.FromSeconds(1.9));
         }
 
         [Fact]
