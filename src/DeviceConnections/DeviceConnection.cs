@@ -157,5 +157,6 @@ namespace DeviceConnections
         public abstract bool SupremaAddDoor(string doorName, int timeout, int relay, int doorPort, int doorSwitchType);
         public abstract bool SupremaAuthConfig(string authMode, bool useServerMatching, bool useFullAccess, int authTimeout);
         public abstract bool SupremSystemConfig(int timezone, bool syncTime, bool useInterphone, bool keyEncrypted, bool useJobCode, bool useAlphanumericID, int cameraFrequency, bool secureTamper);
-        public abstract bool ClearCountPeople();    }
+        public abstract bool ClearCountPeople();
+    }
 }
